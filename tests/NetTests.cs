@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.NetworkInformation;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Solvelia;
 using Xunit;
@@ -76,6 +79,18 @@ public class NetTests
         Assert.Equal(new[] { "First", "One", "http://example.org/1" }, new[] { items[0].title, items[0].description, items[0].link });
         Assert.Equal("Second", items[1].title);
         Assert.Equal("Second", listBox.GetItemText(items[1]));
+
+        // Each load releases its connection, so loads from one host beyond its connection limit don't wait.
+        using (HttpListener server = new HttpListener())
+        {
+            byte[] feed = Encoding.UTF8.GetBytes("<rss><channel><item><title>First</title><description>One</description><link>http://example.org/1</link></item></channel></rss>");
+            server.Prefixes.Add("http://127.0.0.1:8765/");
+            server.Start();
+            Task.Run(() => { while (true) server.GetContext().Response.Close(feed, false); });
+
+            Assert.Equal(0, CloseDialogs(() => { for (int i = 0; i < 3; i++) Net.RSS_Reader("http://127.0.0.1:8765/", listBox); }));
+            Assert.Equal("First", listBox.GetItemText(listBox.Items[0]));
+        }
     }
 
     [Fact]

@@ -94,27 +94,29 @@ namespace Solvelia
                 // The list is cleared before the download, so any failure below leaves it empty.
                 listBox.Items.Clear();
                 WebRequest request = WebRequest.Create(url);
-                Stream s = request.GetResponse().GetResponseStream();
-
-                XmlDocument xmld = new XmlDocument();
-                // With no resolver, external DTDs and entities in the feed are not fetched.
-                xmld.XmlResolver = null;
-                xmld.Load(s);
-
-
-                // Only RSS 2.0 layout with a root "rss" element matches; other feed formats yield
-                // no items and no error.
-                XmlNodeList nodes = xmld.SelectNodes("rss/channel/item");
-
-                foreach (XmlNode node in nodes)
+                using (WebResponse response = request.GetResponse())
+                using (Stream s = response.GetResponseStream())
                 {
-                    RSS itm = new RSS();
-                    // An item missing title, description or link makes SelectSingleNode return
-                    // null and aborts the loop, keeping items added so far.
-                    itm.title = node.SelectSingleNode("title").InnerText;
-                    itm.description = node.SelectSingleNode("description").InnerText;
-                    itm.link = node.SelectSingleNode("link").InnerText;
-                    listBox.Items.Add(itm);
+                    XmlDocument xmld = new XmlDocument();
+                    // With no resolver, external DTDs and entities in the feed are not fetched.
+                    xmld.XmlResolver = null;
+                    xmld.Load(s);
+
+
+                    // Only RSS 2.0 layout with a root "rss" element matches; other feed formats yield
+                    // no items and no error.
+                    XmlNodeList nodes = xmld.SelectNodes("rss/channel/item");
+
+                    foreach (XmlNode node in nodes)
+                    {
+                        RSS itm = new RSS();
+                        // An item missing title, description or link makes SelectSingleNode return
+                        // null and aborts the loop, keeping items added so far.
+                        itm.title = node.SelectSingleNode("title").InnerText;
+                        itm.description = node.SelectSingleNode("description").InnerText;
+                        itm.link = node.SelectSingleNode("link").InnerText;
+                        listBox.Items.Add(itm);
+                    }
                 }
             }
             catch (Exception exp)
