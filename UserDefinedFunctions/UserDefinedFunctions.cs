@@ -34,7 +34,7 @@ public class UserDefinedFunctions
 
         // Only a null string skips parsing and returns empty text; any non-null value must hold a
         // four-digit year at 0, a two-digit month at 5 and a two-digit day at 8.
-        if (!object.ReferenceEquals(dt, null))
+        if (dt != null)
         {
             PersianCalendar pCalendar;
             Int32 iYear;
